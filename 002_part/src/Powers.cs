@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 public partial class Powers : MonoBehaviour
 {
+	public float speed;
+
 	public Powers()
     {
 		speed = 10f;
