@@ -35,6 +35,7 @@ public class GameTests {
 		Run ("tap TapToStart");
 		Assert.Contains ("Ball(2.00, 0.00, 3.00)", Run ("tilt 0.3 -0.2", "wait 1"));
 		Assert.Contains ("Ball(-4.00, 0.00, -3.00)", Run ("tilt -0.9 0.9", "wait 1"));
+		Assert.Contains ("Ball(2.00, 0.00, 3.00)", Run ("tilt 0.6 -0.6", "wait 1"));
 	}
 
 	[Fact]

@@ -18,24 +18,22 @@ public partial class Powers : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 direction = Vector3.zero;
-		// Readings of exactly 0.6 or -0.6 match no branch, so that axis stays at zero for the
-		// frame.
 		if (!(Input.acceleration.y >= 0.6f) && !(Input.acceleration.y <= -0.6f))
         {
 			// Forward tilt (device y) moves along world x with the sign flipped; device x maps to
 			// z unchanged.
 			direction.x = -Input.acceleration.y;
 		}
-        else if (!(Input.acceleration.y <= 0.6f)) direction.x = -0.6f; 
-        else if (!(Input.acceleration.y >= -0.6f)) direction.x = 0.6f;
+        else if (!(Input.acceleration.y < 0.6f)) direction.x = -0.6f; 
+        else if (!(Input.acceleration.y > -0.6f)) direction.x = 0.6f;
 
         if (!(Input.acceleration.x >= 0.6f) && !(Input.acceleration.x <= -0.6f))
         {
 			direction.z = Input.acceleration.x;
 		}
-        else if (!(Input.acceleration.x <= 0.6f))
+        else if (!(Input.acceleration.x < 0.6f))
             direction.z = 0.6f;
-        else if (!(Input.acceleration.x >= -0.6f))
+        else if (!(Input.acceleration.x > -0.6f))
             direction.z = -0.6f;
 
         if (!(direction.sqrMagnitude <= 1))
