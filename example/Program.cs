@@ -114,9 +114,10 @@ public class Game {
 			GameObject ball = Shown ("Ball"), other = Shown (words[1]);
 			if (ball == null || other == null)
 				return (ball == null ? "Ball" : words[1]) + " is not shown";
-			if (other.GetComponent<Collider> () == null)
+			Collider collider = other.GetComponent<Collider> ();
+			if (collider == null)
 				return words[1] + " has no collider";
-			ball.SendMessage ("OnTriggerEnter", other.GetComponent<Collider> ());
+			ball.SendMessage ("OnTriggerEnter", collider);
 		} else if (verb == "escape" && words.Length == 1) {
 			Input.keyDown = KeyCode.Escape;
 			Player.Frame (FrameSeconds);
