@@ -140,9 +140,9 @@ public class Game {
 	public string State () {
 		return string.Join (" ", Player.objects.Where (o => o.activeInHierarchy).Select (o => {
 			Vector3 p = o.transform.position;
-			GUIText text = o.GetComponent<GUIText> ();
 			if (o.name == "Ball")
 				return string.Format (CultureInfo.InvariantCulture, "Ball({0:F2}, {1:F2}, {2:F2})", p.x, p.y, p.z);
+			GUIText text = o.GetComponent<GUIText> ();
 			return text == null ? o.name : o.name + "=" + text.text + "/" + (text.color == Color.red ? "red" : "white");
 		}).Prepend ("[" + scene + "] timeScale=" + Time.timeScale.ToString (CultureInfo.InvariantCulture)));
 	}
