@@ -1,21 +1,14 @@
-using System;
 using UnityEngine;
 
-[Serializable]
-public partial class Powers : MonoBehaviour
+public class Powers : MonoBehaviour
 {
-	public float speed;
+	public float speed = 10f;
 
-	public Powers()
-    {
-		speed = 10f;
-    }
-
-	public virtual void Start()
+	void Start()
 	{
 	}
 
-	public virtual void Update()
+	void Update()
 	{
 		Vector3 direction = Vector3.zero;
 		if (Input.acceleration.y < 0.6f && Input.acceleration.y > -0.6f)
@@ -42,9 +35,5 @@ public partial class Powers : MonoBehaviour
         // Frame-time scaling keeps the speed independent of frame rate.
         direction *= Time.deltaTime;
 		transform.Translate(direction * speed);
-	}
-
-	public virtual void Main()
-	{
 	}
 }
